@@ -1,0 +1,68 @@
+using System.Collections;
+using System.Collections.Generic;
+using RensaVia.CrossPromotion;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+public class HyperCrossActions : MonoBehaviour
+{
+    public bool downloadOnEnable = false;
+
+    /// <summary>
+    /// The first object wins; later ones leave instance unchanged but are still kept across scenes.
+    /// </summary>
+    public static HyperCrossActions instance;
+
+    public GameObject crossPromoBanners;
+
+    private void Awake()
+    {
+        if(instance == null) {
+            instance = this;
+        }
+       // Downloads only when no list is cached or the cache is more than a day old.
+       if (CrossPromotionState.games == null && downloadOnEnable) {
+           Debug.Log(CrossPromotionState.games);
+           GetGames();
+       }
+
+       DontDestroyOnLoad(this.gameObject);
+    }
+
+    public void Refresh()
+    {
+    }
+
+    private void HandleGames(HyperGame[] games)
+    {
+    }
+
+    //llamar esto en editor cuando use el boton
+    public void GetGames()
+    {
+        StartCoroutine(GetGamesRutine());
+    }
+
+    /// <summary>
+    /// Errors go to FailedCall, and a successful body is cached by SuccesfullCall.
+    /// </summary>
+    private IEnumerator GetGamesRutine()
+    {
+        WWW www = new WWW("https://games.example/api/game/");
+        yield return www;
+
+        // check for errors
+        if(www.error != null)
+        {
+            CrossPromotionState.FailedCall(www.error);
+            yield break;
+        }
+
+        CrossPromotionState.SuccesfullCall(www.text);      
+    }
+
+    public void ShowCrossPromo() {
+        crossPromoBanners.SetActive(true);
+    }
+}

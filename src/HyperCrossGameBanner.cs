@@ -1,0 +1,93 @@
+using System.Collections;
+using System.Collections.Generic;
+using RensaVia.CrossPromotion;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+[RequireComponent(typeof (Image))]
+public class HyperCrossGameBanner : MonoBehaviour
+{
+    private Image _image;
+
+    public Image image
+    {
+        get
+        {
+            if(_image == null) {
+                _image = GetComponent<Image>();
+            }
+            return _image;
+        }
+        set
+        {
+            _image = value;
+            Refresh();
+        }
+    }
+
+    private HyperGame _game;
+
+    public HyperGame game
+    {
+        get { return _game; }
+        set
+        {
+            _game = value;
+            Refresh();
+        }
+    }
+
+    private void Awake()
+    {
+        Refresh();
+    }
+
+    /// <summary>
+    /// With no game assigned yet, asks the shared actions object to refresh; this needs
+    /// HyperCrossActions.instance to be set by an earlier Awake.
+    /// </summary>
+    private void OnEnable()
+    {
+        if (game == null) {
+           HyperCrossActions.instance.Refresh();
+       }
+    }
+
+    /// <summary>
+    /// Banners always treat socialImage as a URL and download it.
+    /// </summary>
+    public void Refresh()
+    {
+        if (game == null) {
+        	return;
+        }
+        SetPicture(game.socialImage, true);
+        Debug.Log("Refresh");
+        Debug.Log(game.socialImage);
+    }
+
+    public void SetPicture(string path, bool isExternal)
+    {
+    	if(!isExternal) {
+    		Sprite set = Resources.Load(path, typeof(Sprite)) as Sprite;
+            image.sprite = set;
+    	} else {
+    		StartCoroutine(DownloadImg(path));
+    	}
+    }
+
+    /// <summary>
+    /// A failed download is not checked, so the sprite is built from whatever the texture holds
+    /// afterwards.
+    /// </summary>
+    IEnumerator DownloadImg(string url)
+    {
+        Texture2D texture = new Texture2D(1, 1);
+        var www = new WWW(url);
+        yield return www;
+        www.LoadImageIntoTexture(texture);
+        var sprite = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+        image.sprite = sprite;
+    }
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+/// <summary>
+/// Adds nothing to the base click behaviour.
+/// </summary>
+public class PopBubble : Bubble
+{
+    public override void PuzzleClick()
+    {
+        base.PuzzleClick();
+        
+    }
+    
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+/// <summary>
+/// Adds nothing to the base click behaviour.
+/// </summary>
+public class RonkBubble : Bubble
+{
+    public override void PuzzleClick()
+    {
+        base.PuzzleClick();
+    }
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+using DG.Tweening;
+
+/// <summary>
+/// Adds nothing to the base click behaviour.
+/// </summary>
+public class ToastyBubble : Bubble
+{
+    public override void PuzzleClick()
+    {
+        base.PuzzleClick();
+    }
+
+}
