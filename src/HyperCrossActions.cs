@@ -21,6 +21,7 @@ public class HyperCrossActions : MonoBehaviour
         if(instance == null) {
             instance = this;
         }
+        CrossPromotionState.SuccessGamesEvent += HandleGames;
        // Downloads only when no list is cached or the cache is more than a day old.
        if (CrossPromotionState.games == null && downloadOnEnable) {
            Debug.Log(CrossPromotionState.games);
@@ -32,10 +33,22 @@ public class HyperCrossActions : MonoBehaviour
 
     public void Refresh()
     {
+        HyperGame[] games = CrossPromotionState.games;
+        if (games == null) {
+            GetGames();
+        }
+        HandleGames(games);
     }
 
     private void HandleGames(HyperGame[] games)
     {
+        if (games == null) {
+            return;
+        }
+        HyperCrossGameBanner[] banners = crossPromoBanners.GetComponentsInChildren<HyperCrossGameBanner>();
+        for (int i = 0; i < banners.Length && i < games.Length; i++) {
+            banners[i].game = games[i];
+        }
     }
 
     //llamar esto en editor cuando use el boton
@@ -49,7 +62,7 @@ public class HyperCrossActions : MonoBehaviour
     /// </summary>
     private IEnumerator GetGamesRutine()
     {
-        WWW www = new WWW("https://games.example/api/game/");
+        WWW www = new WWW(CrossPromotionState.URL);
         yield return www;
 
         // check for errors

@@ -54,10 +54,7 @@ public class HyperCrossInstallButton : MonoBehaviour
         });
     }
 
-    /// <summary>
-    /// Always opens the Android link, even on iOS.
-    /// </summary>
     public void InstallGame() {
-        Application.OpenURL(game.androidLink);
+        Application.OpenURL(Application.platform == RuntimePlatform.Android ? game.androidLink : game.iOSLink);
     }
 }

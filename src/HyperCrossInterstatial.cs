@@ -154,6 +154,7 @@ public class HyperCrossInterstatial : MonoBehaviour {
             }
 
             if(hasBeenLoaded && !cancelLoad) {
+                uiGO.SetActive(true);
             }
         }
 

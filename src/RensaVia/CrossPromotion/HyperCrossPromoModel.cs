@@ -11,7 +11,7 @@ namespace RensaVia.CrossPromotion
         /// </summary>
         public const string DATE_FORMAT = "yyyy-MM-dd HH:mm";
         
-        public const string URL = "https://games.example/api/game/";
+        public static string URL = "https://games.example/api/game/";
 
         public const string LAST_UPDATED_KEY = "HYPER_CROSS_PROMOTION_LAST_UPDATED";
         public const string JSON_STRING_KEY = "HYPER_CROSS_PROMOTION_JSON_STRING";
