@@ -275,7 +275,7 @@ public class GameScene
     /// </summary>
     public bool Click(string name)
     {
-        Button button = canvas.GetComponentsInChildren<Button>().FirstOrDefault(b => b.name == name);
+        Button button = canvas.GetComponentsInChildren<Button>().FirstOrDefault(b => b.name == name && Scaled(b.transform));
         button?.onClick.Invoke();
         return button != null;
     }
@@ -290,7 +290,7 @@ public class GameScene
 
     static bool Scaled(Transform transform)
     {
-        return transform == null || transform.localScale.x != 0 && Scaled(transform.parent);
+        return transform == null || transform.localScale.x > 0.01f && Scaled(transform.parent);
     }
 
     GameObject BuildLevel(LevelData data, int number)

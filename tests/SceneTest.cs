@@ -29,6 +29,8 @@ public abstract class SceneTest : IDisposable
         CrossPromotionState.games = null;
         CrossPromotionState.lastUpdated = null;
         UnityEngine.Random.InitState(1);
+        Application.systemLanguage = SystemLanguage.English;
+        LocalizeText.CurrentLenguage = SystemLanguage.English;
     }
 
     protected void Build()

@@ -109,6 +109,8 @@ namespace UnityEngine
             QuitCalled = false;
             Time.time = 0;
             Application.platform = RuntimePlatform.LinuxPlayer;
+            Screen.width = 1080;
+            Screen.height = 1920;
             PlayerPrefs.Load(null);
         }
 
