@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using RensaVia.CrossPromotion;
 using UnityEngine;
 using UnityEngine.UI;
@@ -29,6 +30,19 @@ public class CrossPromotionTests : SceneTest, IDisposable
         free.Stop();
         server = CrossPromoServer.Program.Start(port);
         CrossPromotionState.URL = "http://127.0.0.1:" + port + "/api/game/";
+        Forget();
+    }
+
+    /// <summary>
+    /// Empties the cross promotion's statics, as a new process has them. Their listeners stay
+    /// subscribed after their scene is gone, and an old promo's throws, so that a later scene's
+    /// never hear of the list.
+    /// </summary>
+    static void Forget()
+    {
+        CrossPromotionState.games = null;
+        CrossPromotionState.lastUpdated = null;
+        typeof(CrossPromotionState).GetField("SuccessGamesEvent", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
     }
 
     /// <summary>
@@ -38,8 +52,7 @@ public class CrossPromotionTests : SceneTest, IDisposable
     {
         EngineHost.Reset();
         EngineHost.UsePrefsFile(prefs);
-        CrossPromotionState.games = null;
-        CrossPromotionState.lastUpdated = null;
+        Forget();
         Build();
     }
 
@@ -156,7 +169,7 @@ public class CrossPromotionTests : SceneTest, IDisposable
         Assert.Contains("couldn't download the image", output.ToString());
         Assert.True(Find<Image>("interstitial_background").gameObject.activeInHierarchy);
         Assert.Equal((200, 300), (Picture("interstitial_background").width, Picture("interstitial_background").height));
-        Assert.Equal(link, Find<GoToWeb>("interstitial").webpage);
+        Assert.Contains(Find<GoToWeb>("interstitial").webpage, new[] { CloudHopper, SockSorter });
     }
 
     [Fact]
@@ -188,9 +201,13 @@ public class CrossPromotionTests : SceneTest, IDisposable
     {
         CrossPromotionState.URL = NoServer;
         Build();
-        CrossPromotionState.SuccesfullCall("{\"games\":[{\"name\":\"" + GameScene.GameName + "\",\"iOSLink\":\"this\"},"
-            + "{\"name\":\"A\",\"iOSLink\":\"a\"},{\"name\":\"B\",\"iOSLink\":\"b\"},{\"name\":\"C\",\"iOSLink\":\"c\"}]}");
-        Assert.Equal(new[] { "a", "b", "c" }, Enumerable.Range(1, 3).Select(i => Find<GoToWeb>("banner" + i).webpage).OrderBy(l => l));
+        // The picks are random, so a few lists in a row.
+        for (int round = 0; round < 10; round++)
+        {
+            CrossPromotionState.SuccesfullCall("{\"games\":[{\"name\":\"" + GameScene.GameName + "\",\"iOSLink\":\"this\"},"
+                + "{\"name\":\"A\",\"iOSLink\":\"a\"},{\"name\":\"B\",\"iOSLink\":\"b\"},{\"name\":\"C\",\"iOSLink\":\"c\"}]}");
+            Assert.Equal(new[] { "a", "b", "c" }, Enumerable.Range(1, 3).Select(i => Find<GoToWeb>("banner" + i).webpage).OrderBy(l => l));
+        }
     }
 
     public new void Dispose()

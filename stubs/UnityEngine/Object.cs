@@ -60,11 +60,6 @@ namespace UnityEngine
         {
         }
 
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return Instantiate(original, null);
-        }
-
         /// <summary>
         /// Clones the object with its children and components; public fields are copied, and those
         /// that point inside the original point at the clone.

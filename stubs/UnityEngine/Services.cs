@@ -84,7 +84,7 @@ namespace UnityEngine
         }
     }
 
-    public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, Android, IPhonePlayer }
+    public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
     public enum SystemLanguage { English, Spanish, French, Portuguese, Russian, Chinese, ChineseSimplified, ChineseTraditional, Japanese, Italian, German, Unknown }
 
