@@ -138,10 +138,10 @@ public class GameScene
         new GameObject("PlayServices").AddComponent<PlayServicesLogin>();
         new GameObject("ColorSheet").AddComponent<ColorSheet>();
 
-        var worlds = new GameObject("Worlds").AddComponent<WorldSelectManager>();
+        var worlds = Child("Worlds", canvas).AddComponent<WorldSelectManager>();
         worlds.worlds = new[] { Child("World1", worlds.gameObject).transform, Child("World2", worlds.gameObject).transform };
         Child("logo", canvas).AddComponent<RectWobble>().randomSpeed = true;
-        Label("play_label", canvas, Google2u.Game.rowIds.play_btn);
+        Label("play_label", worlds.worlds[0].gameObject, Google2u.Game.rowIds.play_btn);
 
         var dialogue = Child("DialogueBubble", canvas).AddComponent<DialogueBubble>();
         dialogue.text = Child("text", dialogue.gameObject).AddComponent<Text>();
@@ -218,7 +218,7 @@ public class GameScene
             GameObject name = Child("name" + i, item.gameObject);
             name.AddComponent<Text>();
             item.gameName = name.AddComponent<HyperCrossGameName>();
-            item.installButton = Child("install" + i, item.gameObject).AddComponent<HyperCrossInstallButton>();
+            item.installButton = Button("install" + i, item.gameObject, null).AddComponent<HyperCrossInstallButton>();
             return item;
         }).ToArray();
         listObject.SetActive(true);
@@ -271,11 +271,12 @@ public class GameScene
     }
 
     /// <summary>
-    /// Clicks the UI button of the shown object of that name; false when there is none.
+    /// Clicks the UI button of the shown object of that name; false when there is none. As in the
+    /// engine, a button whose Image is disabled takes no click.
     /// </summary>
     public bool Click(string name)
     {
-        Button button = canvas.GetComponentsInChildren<Button>().FirstOrDefault(b => b.name == name && Scaled(b.transform));
+        Button button = canvas.GetComponentsInChildren<Button>().FirstOrDefault(b => b.name == name && b.GetComponent<Image>().enabled && Scaled(b.transform));
         button?.onClick.Invoke();
         return button != null;
     }
@@ -337,13 +338,15 @@ public class GameScene
         bubble.moveSpeed = 0.3f;
         bubble.deadColor = new Color(0.3f, 0.3f, 0.3f);
         bubble.bubbleCollider = prefab.AddComponent<Collider2D>();
+        if (bubble is SkullBubble)
+        {
+            // The skull's first child, which MatchDie speeds up.
+            Child("glow", prefab).AddComponent<SpriteRenderer>().gameObject.AddComponent<PingPongColor>();
+        }
         GameObject sprite = Child("sprite", prefab);
         bubble.bubbleSprites = new[] { sprite.AddComponent<SpriteRenderer>() };
         switch (bubble)
         {
-            case SkullBubble _:
-                sprite.AddComponent<PingPongColor>();
-                break;
             case HandBubble _:
             case TeethBubble _ when id.StartsWith("teeth_closed"):
                 bubble.dontClickPop = true;

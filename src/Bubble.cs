@@ -145,6 +145,8 @@ public class Bubble : MonoBehaviour
         bubble.easeType = easeType;
         bubble.UpdatePosition();
 
+        // Gone from the board now: no LateUpdate of this frame may act on it.
+        enabled = false;
         Destroy(gameObject);
     }
 

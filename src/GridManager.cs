@@ -33,20 +33,16 @@ public class GridManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Drops a bubble into the lowest empty cell of the column, from above the board. A full column
-    /// loses the level, as matched skulls do, and gives null.
+    /// Drops a bubble from above the board onto what the column holds, once its holes have closed;
+    /// the match pass moves them. A full column loses the level, as matched skulls do, and gives null.
     /// </summary>
     public Bubble DropBubbleAtPosition(string id, int column)
     {
-        int row = 0;
-        while (row < yCount && GridArray[column, row] != null)
-        {
-            row++;
-        }
+        int row = CloseHoles(column);
 
         if (row == yCount)
         {
-            // Several full columns in one wave lose the level only once.
+            // Several full columns at once (a pasta's breads) lose the level only once.
             if (!levelManager.levelEnded)
             {
                 DialogueBubble.instance.SpeakThis(levelManager.LevelLoseDialogue, 1);
@@ -60,7 +56,6 @@ public class GridManager : MonoBehaviour
         Bubble bubble = CreateBubble(id, column, row);
         bubble.transform.localPosition = new Vector3(column, yCount + dropHeightOffsets[column]);
         dropHeightOffsets[column]++;
-        bubble.UpdatePosition();
         return bubble;
     }
 
@@ -239,24 +234,37 @@ public class GridManager : MonoBehaviour
     {
         for (int x = 0; x < xCount; x++)
         {
-            int row = 0;
+            CloseHoles(x);
             for (int y = 0; y < yCount; y++)
             {
                 Bubble bubble = GridArray[x, y];
-                GridArray[x, y] = null;
-                if (bubble != null)
+                if (bubble != null && bubble.transform.localPosition != new Vector3(bubble.xAddress, bubble.yAddress))
                 {
-                    GridArray[x, row] = bubble;
-                    bubble.yAddress = row;
-                    row++;
-
-                    if (bubble.transform.localPosition != new Vector3(bubble.xAddress, bubble.yAddress))
-                    {
-                        bubble.UpdatePosition();
-                    }
+                    bubble.UpdatePosition();
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// Gives the column's bubbles the cells below them that are empty, in the grid only, and the
+    /// row of the first empty cell left.
+    /// </summary>
+    int CloseHoles(int x)
+    {
+        int row = 0;
+        for (int y = 0; y < yCount; y++)
+        {
+            Bubble bubble = GridArray[x, y];
+            GridArray[x, y] = null;
+            if (bubble != null)
+            {
+                GridArray[x, row] = bubble;
+                bubble.yAddress = row;
+                row++;
+            }
+        }
+        return row;
     }
 
     /// <summary>

@@ -104,7 +104,8 @@ public class LevelManager : MonoBehaviour
         waveIndex++;
 
         GridManager gridManager = GetComponent<GridManager>();
-        for (int i = 0; i < wave.childCount && i < gridManager.xCount; i++)
+        // Nothing more drops once a full column has lost the level.
+        for (int i = 0; i < wave.childCount && i < gridManager.xCount && !levelEnded; i++)
         {
             string id = wave.GetChild(i).gameObject.name;
             if (id != "-")

@@ -20,9 +20,11 @@ public class PuzzleTests : SceneTest
         Enter(1);
         Lay("sad", "angry", "happy");
         Tap(0, 0);
+        // A wave dropping in the same call lands on top, not in the hole.
+        scene.Grid.DropBubbleAtPosition("happy", 0);
         Wait(1);
         Assert.Contains("Sound: pop", output.ToString());
-        Assert.Equal(new[] { "sad . . . . .", "angry . . . . ." }, Board());
+        Assert.Equal(new[] { "happy . . . . .", "sad . . . . .", "angry . . . . ." }, Board());
         Assert.Equal(1, Level.pops);
     }
 
@@ -68,13 +70,18 @@ public class PuzzleTests : SceneTest
     }
 
     [Fact]
-    public void FullColumnLosesTheLevel()
+    public void FullColumnLosesTheLevelAndTheRestOfTheWaveStaysUp()
     {
         GridManager grid = Enter(1);
         Lay("angry", "sad", "angry", "sad", "happy", "sad", "angry", "sad");
-        Assert.Null(grid.DropBubbleAtPosition("happy", 0));
+        Tap(0, 0);
+        Assert.NotNull(grid.DropBubbleAtPosition("happy", 0));
+        Assert.False(Level.levelEnded);
+        Level.popsPerWave = 1;
+        Level.IncrementPopCount();
         Wait(1.5f);
         Assert.True(Level.levelEnded);
+        Assert.All(Board(), row => Assert.EndsWith(" . . . . .", row));
         Assert.Equal("Thank's for wasting my time.", DialogueBubble.instance.text.text);
         Wait(4);
         Assert.Equal(MainGameManager.GameMode.LEVEL_SELECT, scene.main.gameMode);
@@ -85,9 +92,11 @@ public class PuzzleTests : SceneTest
     {
         Enter(1);
         Lay("skull . .", "angry skull skull");
+        Bubble skull = scene.Grid.GridArray[1, 0];
         Tap(0, 0);
         Wait(1.5f);
         Assert.True(Level.levelEnded);
+        Assert.Equal(skull.deadColor, skull.bubbleSprites[0].color);
         Assert.Contains("MATCHED SKULLS!", scene.Texts().Select(t => t.text));
         Wait(1);
         Assert.Contains("Thank's for wasting my time.", scene.Texts().Select(t => t.text));
@@ -154,7 +163,7 @@ public class PuzzleTests : SceneTest
         Bubble teeth = scene.Grid.GridArray[5, 1];
         Assert.Equal("teeth_closed_L", teeth.nameID);
         Assert.True(teeth.bubbleSprites[0].flipX);
-        Assert.Contains("Sound: woosh", output.ToString());
+        Assert.Single(output.ToString().Split('\n'), line => line == "Sound: woosh");
 
         Level.goalBubbleScores = new Dictionary<string, int> { { "angry", 4 } };
         Tap(3, 0);

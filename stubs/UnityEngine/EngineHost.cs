@@ -26,9 +26,14 @@ namespace UnityEngine
 
         /// <summary>
         /// One frame of the player loop: Start, Update, coroutines, LateUpdate, then the destroys.
+        /// None runs once the game has quit.
         /// </summary>
         public static void Frame(float deltaTime)
         {
+            if (QuitCalled)
+            {
+                return;
+            }
             frame++;
             Time.deltaTime = deltaTime;
             Time.time += deltaTime;

@@ -236,6 +236,11 @@ namespace UnityEngine
         {
             return EngineHost.objects.FirstOrDefault(o => o.tag == tag && !o.destroyed && o.activeInHierarchy);
         }
+
+        public static GameObject Find(string name)
+        {
+            return EngineHost.objects.FirstOrDefault(o => o.name == name && !o.destroyed && o.activeInHierarchy);
+        }
     }
 
     public class Component : Object
