@@ -78,14 +78,16 @@ public class HyperCrossGameBanner : MonoBehaviour
     }
 
     /// <summary>
-    /// A failed download is not checked, so the sprite is built from whatever the texture holds
-    /// afterwards.
+    /// A failed download leaves the sprite as it was.
     /// </summary>
     IEnumerator DownloadImg(string url)
     {
         Texture2D texture = new Texture2D(1, 1);
         var www = new WWW(url);
         yield return www;
+        if(!string.IsNullOrEmpty(www.error)) {
+            yield break;
+        }
         www.LoadImageIntoTexture(texture);
         var sprite = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         image.sprite = sprite;

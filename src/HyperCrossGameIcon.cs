@@ -75,6 +75,9 @@ public class HyperCrossGameIcon : MonoBehaviour
         Texture2D texture = new Texture2D(1, 1);
         var www = new WWW(url);
         yield return www;
+        if(!string.IsNullOrEmpty(www.error)) {
+            yield break;
+        }
         www.LoadImageIntoTexture(texture);
         var sprite = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         image.sprite = sprite;

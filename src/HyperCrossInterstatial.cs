@@ -72,7 +72,7 @@ public class HyperCrossInterstatial : MonoBehaviour {
         yield return new WaitForSeconds(1);
 
         // If we have games for the cross promotion
-        if (allGames != null) {
+        if (allGames != null && allGames.Length > 0) {
             // Get all the games
             List<int> pBanners = new List<int>();
             List<int> inters = new List<int>();
@@ -136,7 +136,7 @@ public class HyperCrossInterstatial : MonoBehaviour {
         SceneManager.sceneLoaded += OnLevelLoad;
 
         // Only wait for the picture once the tutorial has been completed
-        if (PlayerPrefs.GetInt("tutorialCompleted", 0) != 0) {
+        if (PlayerPrefs.GetInt(tutorialFinishedPlayerPrefsKey, 0) != 0) {
             //Playing in the loop until the picture has been download or has been canceled.
             yield return new WaitForSeconds(loadingTimeLogo);
             

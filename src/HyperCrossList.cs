@@ -7,9 +7,13 @@ public class HyperCrossList : MonoBehaviour
 
     public void Awake()
     {
-        // Subscribed in Awake and never removed, so the static event keeps a reference after this
-        // object is destroyed.
+        // Subscribed in Awake and removed in OnDestroy, so the static event lets go of this object.
         CrossPromotionState.SuccessGamesEvent += HandleGames;
+    }
+
+    private void OnDestroy()
+    {
+        CrossPromotionState.SuccessGamesEvent -= HandleGames;
     }
 
     private void OnEnable() {

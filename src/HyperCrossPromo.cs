@@ -17,6 +17,11 @@ public class HyperCrossPromo : MonoBehaviour {
         CrossPromotionState.SuccessGamesEvent += HandleGames;
     }
 
+    private void OnDestroy()
+    {
+        CrossPromotionState.SuccessGamesEvent -= HandleGames;
+    }
+
     private void OnEnable()
     {
         if(gameName == string.Empty) {
@@ -27,11 +32,12 @@ public class HyperCrossPromo : MonoBehaviour {
     }
 
     /// <summary>
-    /// Fills three banner slots without this game and without repeats.
+    /// Fills three banner slots, or as many as there are other games, without this game and
+    /// without repeats.
     /// </summary>
     void HandleGames(HyperGame[] games)
     {
-        if (games == null) {
+        if (games == null || games.Length == 0) {
             return;
         }
 		
@@ -40,7 +46,7 @@ public class HyperCrossPromo : MonoBehaviour {
 		if(games[0].name != gameName) {
 			SetGame(0, games[0]);
 			first = 0;
-		} else {
+		} else if(first < games.Length) {
 			SetGame(0, games[first]);
 		}
 
@@ -50,12 +56,20 @@ public class HyperCrossPromo : MonoBehaviour {
 		SetGame(2, randomBanners[1]);
     }
 
-	//banners not repeated
+	//banners not repeated; with fewer than two games to pick, the rest stay null
 	private HyperGame[] GetTwoRandomGames (int cantUse, int minItt, int maxItt, HyperGame[] games) {
 
 		HyperGame[] gamesSelected = new HyperGame[2];
 
-		for(int i = 0; i < 2; i++) {
+		//Count the games that can be picked
+		int usable = 0;
+		for(int j = minItt; j < maxItt; j++) {
+			if(j != cantUse && games[j].name != gameName) {
+				usable++;
+			}
+		}
+
+		for(int i = 0; i < 2 && i < usable; i++) {
 			int itt = cantUse;
 			while(itt == cantUse) {
 
@@ -87,6 +101,10 @@ public class HyperCrossPromo : MonoBehaviour {
     /// <param name="game"> Game Info </param>
     private void SetGame(int bannerItt, HyperGame game) 
     {
+        if (game == null) {
+            return;
+        }
+
         //link
         banners[bannerItt].GetComponent<GoToWeb>().SetWebLink(Application.platform == RuntimePlatform.Android ? game.androidLink : game.iOSLink);
        
@@ -109,6 +127,9 @@ public class HyperCrossPromo : MonoBehaviour {
         Texture2D texture = new Texture2D(1, 1);
         var www = new WWW(url);
         yield return www;
+        if(!string.IsNullOrEmpty(www.error)) {
+            yield break;
+        }
         www.LoadImageIntoTexture(texture);
         var sprite = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
         image.sprite = sprite;

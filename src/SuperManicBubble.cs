@@ -23,8 +23,8 @@ public class SuperManicBubble : Bubble
 
         float delay = 0;
         Bubble bubble;
-        // Starts at yAddress, so the first cell is this bubble's own; it is cleared and PopDie is
-        // called on it as well.
+        // Starts at yAddress, so the first cell is this bubble's own; GotClickPopped has already
+        // emptied it, so PopDie is not called on it here.
         for (int i = yAddress; i < gridManager.yCount; i++)
         {
 

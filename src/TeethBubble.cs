@@ -152,15 +152,14 @@ public class TeethBubble : Bubble
                         gridManager.GotClickPopped(this);
                         if (bubble1 != null)
                         {
+                            // Reports the cell next to the start cell, which the jaw passes over.
+                            gridManager.GotClickPopped(xAddress + 1, yAddress);
                             bubblesToSend.Add(bubble1);
                             bubble1.customSound = string.Empty;
                             bubble1.PopDie();
                         }
                         if (bubble2 != null)
                         {
-                            // Reports the cell next to the start cell, which then holds neither
-                            // bitten bubble.
-                            gridManager.GotClickPopped(xAddress + 1, yAddress);
                             bubblesToSend.Add(bubble2);
                             bubble2.customSound = string.Empty;
                             bubble2.PopDie();
@@ -212,13 +211,13 @@ public class TeethBubble : Bubble
                         gridManager.GotClickPopped(this);
                         if (bubble1 != null)
                         {
+                            gridManager.GotClickPopped(xAddress - 1, yAddress);
                             bubblesToSend.Add(bubble1);
                             bubble1.customSound = string.Empty;
                             bubble1.PopDie();
                         }
                         if (bubble2 != null)
                         {
-                            gridManager.GotClickPopped(xAddress - 1, yAddress);
                             bubblesToSend.Add(bubble2);
                             bubble2.customSound = string.Empty;
                             bubble2.PopDie();

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.Threading.Tasks;
 using RensaVia.CrossPromotion;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,9 +35,7 @@ public class CrossPromotionTests : SceneTest, IDisposable
     }
 
     /// <summary>
-    /// Empties the cross promotion's statics, as a new process has them. Their listeners stay
-    /// subscribed after their scene is gone, and an old promo's throws, so that a later scene's
-    /// never hear of the list.
+    /// Empties the cross promotion's statics, listeners included, as a new process has them.
     /// </summary>
     static void Forget()
     {
@@ -170,6 +169,12 @@ public class CrossPromotionTests : SceneTest, IDisposable
         Assert.True(Find<Image>("interstitial_background").gameObject.activeInHierarchy);
         Assert.Equal((200, 300), (Picture("interstitial_background").width, Picture("interstitial_background").height));
         Assert.Contains(Find<GoToWeb>("interstitial").webpage, new[] { CloudHopper, SockSorter });
+
+        // A kept list without games: neither the interstitial nor the promo throws.
+        CrossPromotionState.SuccesfullCall("{\"games\":[]}");
+        Launch();
+        Wait(4);
+        Assert.DoesNotContain("Exception", output.ToString());
     }
 
     [Fact]
@@ -200,7 +205,14 @@ public class CrossPromotionTests : SceneTest, IDisposable
     public void PromoSkipsThisGameWhenItIsFirstInTheList()
     {
         CrossPromotionState.URL = NoServer;
+        // A scene that is gone no longer hears of the list.
         Build();
+        EngineHost.Reset();
+        Build();
+        // Only two other games: two banners, the third stays empty.
+        Assert.True(Task.Run(() => CrossPromotionState.SuccesfullCall("{\"games\":[{\"name\":\"" + GameScene.GameName + "\"},"
+            + "{\"name\":\"A\",\"iOSLink\":\"a\"},{\"name\":\"B\",\"iOSLink\":\"b\"}]}")).Wait(5000));
+        Assert.Equal(new[] { null, "a", "b" }, Enumerable.Range(1, 3).Select(i => Find<GoToWeb>("banner" + i).webpage).OrderBy(l => l));
         // The picks are random, so a few lists in a row.
         for (int round = 0; round < 10; round++)
         {

@@ -170,6 +170,13 @@ public class PuzzleTests : SceneTest
         Wait(1);
         Assert.Equal(6, Level.score);
         Assert.Equal(new[] { ". . . . . teeth_closed_L", "angry sad happy . . teeth_closed_L" }, Board());
+
+        // A bitten neighbour leaves the board at once, also when the far cell is empty.
+        Level.popsPerWave = 0;
+        Lay("teeth_open angry . . angry teeth_open_L");
+        Tap(0, 0);
+        Tap(5, 0);
+        Assert.Equal(new[] { ". . teeth_closed teeth_closed_L . ." }, Board());
     }
 
     [Theory]

@@ -195,6 +195,10 @@ namespace UnityEngine
                     behaviour.live = false;
                     Call(behaviour, "OnDisable");
                 }
+                if (behaviour.awoken)
+                {
+                    Call(behaviour, "OnDestroy");
+                }
                 coroutines.Where(c => c.owner == behaviour).ToList().ForEach(c => c.done = true);
             }
             obj.destroyed = true;

@@ -86,16 +86,16 @@ namespace RensaVia.CrossPromotion
         public static event CrossPromotionFailedEvent FailedGameEvent;
 
         /// <summary>
-        /// Saves the raw response and the timestamp before parsing, so a response without games
-        /// still counts as fresh for a day.
+        /// Saves the raw response and the timestamp once it parses, so a response without games
+        /// still counts as fresh for a day, and one that isn't JSON is not kept.
         /// </summary>
         public static void SuccesfullCall(string response)
         {
             Debug.Log(string.Format("WWW Succes: {0}", response));
+            var parsed = JsonUtility.FromJson<HyperGames>(response);
             PlayerPrefs.SetString(JSON_STRING_KEY, response);
             lastUpdated = DateTime.Now;
 
-            var parsed = JsonUtility.FromJson<HyperGames>(response);
             // When the response has no games array, listeners are not notified.
             if(parsed.games == null) {
                 return;
@@ -153,16 +153,14 @@ namespace RensaVia.CrossPromotion
         /// </summary>
         public Color ColorFG()
         {
-            Color color = Color.black;
-            ColorUtility.TryParseHtmlString(colorFG, out color);
-            return color;
+            Color color;
+            return ColorUtility.TryParseHtmlString(colorFG, out color) ? color : Color.black;
         }
 
         public Color ColorBG()
         {
-            Color color = Color.black;
-            ColorUtility.TryParseHtmlString(colorBG, out color);
-            return color;
+            Color color;
+            return ColorUtility.TryParseHtmlString(colorBG, out color) ? color : Color.black;
         }
     }
 
